@@ -1,8 +1,5 @@
 using NovelGeneralFactoryNS;
 using NovelGeneralCreatorNS;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Media.Media3D;
 
 namespace NovelGeneralFactoryNS
 {
@@ -10,8 +7,7 @@ namespace NovelGeneralFactoryNS
     {
         public INovelGeneralCreator CreateGFCreator()
         {
-            ParathyroidSubtractionDataSelector.NovelGFCreator GFCreator = new ParathyroidSubtractionDataSelector.NovelGFCreator();
-            return GFCreator;
+            return new ParathyroidSubtractionDataSelector.NovelGFCreator();
         }
     }
 
@@ -38,8 +34,7 @@ namespace ParathyroidSubtractionDataSelector
             switch (strClassName)
             {
                 case "ParathyroidSubtractionDataSelectorActivity":
-                    NovelGeneralActivity.NovelGeneralActivity pActivity = new ParathyroidSubtractionDataSelectorActivity();
-                    pObject = pActivity;
+                    pObject = new ParathyroidSubtractionDataSelectorActivity();
                     break;
                 default:
                     break;
