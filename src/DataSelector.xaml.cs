@@ -34,7 +34,7 @@ namespace ParathyroidSubtractionDataSelector
 
             Panel[] pPanels = { ImagePanel0, ImagePanel1 };
 
-            for(int i = 0; i < 2; ++i)
+            for(int i = 0; i < pPanels.Length; ++i)
             {
                 INovelGeneralDrawingWnd pDrawWnd = NovelGeneralFactory.Instance().CreateObject("NovelImageWindow") as INovelGeneralDrawingWnd;
                 if (pDrawWnd == null)
@@ -48,9 +48,7 @@ namespace ParathyroidSubtractionDataSelector
                 m_listDrawingController.Add(pDrawingController);
                 pDrawWnd.SetDrawingController(pDrawingController, true);
 
-                UserControl pUserCtrl = pDrawWnd as UserControl;
-
-                pPanels[i].Children.Add(pUserCtrl);
+                pPanels[i].Children.Add(pDrawWnd as UserControl);
 
                 pDrawWnd.MoveDrawingWnd(0, 0, pPanels[i].RenderSize.Width, pPanels[i].RenderSize.Height);
             }
@@ -92,7 +90,7 @@ namespace ParathyroidSubtractionDataSelector
         {
             switch (updateContent)
             {
-                case "Update_Image":
+                case DataSelectorActivityDefine.UpdateImage:
                     {
                         ParathyroidSubtractionDataSelectorActivity pActivity = Activity as ParathyroidSubtractionDataSelectorActivity;
 

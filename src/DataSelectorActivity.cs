@@ -91,8 +91,7 @@ namespace ParathyroidSubtractionDataSelector
 
         protected override int DataProcessingStep()
         {
-            int iStep = _currentProcessingStepIndex;
-            switch (iStep)
+            switch (_currentProcessingStepIndex)
             {
                 case 0:
                 {
